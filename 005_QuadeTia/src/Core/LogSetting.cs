@@ -16,7 +16,7 @@ namespace QuadeTia.Core
                     di.Create();
                 }
 
-                var files = di.GetFiles($"*{now}.txt");
+                var files = di.GetFiles($"*{now}_*.txt");
                 var nextnum = files.Count() + 1;
                 var fileName = Path.Combine(di.FullName, string.Format("logfile_{0}_{1}.txt", now, nextnum));
                 return fileName;
