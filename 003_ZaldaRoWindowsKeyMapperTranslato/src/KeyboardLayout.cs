@@ -7,6 +7,7 @@ namespace ZaldaRo.WindowsKeyMapper.Translator
     using System.Linq;
     using System.Windows.Forms;
     using QuadeTia.Core;
+    using QuadeTia.Core.Data;
 
     /// <summary>
     /// Holds the phonetic layout loaded from JSON plus fixed Bengali tables used to classify output
