@@ -77,6 +77,29 @@ namespace Tests.QuadeTia
         }
 
         [Fact]
+        public void ShortCodesAndColumnLabelsComeBack()
+        {
+            Assert.Equal("a", 1.ColumnLabel());
+            Assert.Equal("9", 36.ColumnLabel());
+            Assert.Equal("aa", 37.ColumnLabel());
+            Assert.Equal("", 0.ColumnLabel());
+            for (int i = 1; i < 3000; i++)
+            {
+                Assert.Equal(i, i.ColumnLabel().ColumnIndex());
+                Assert.Equal(i, ((long)i).LongToShortCode().ShortCodeToLong());
+                Assert.Equal(i, i.IntToShortCode().ShortCodeToLong());
+            }
+            Assert.Equal(9999999L, 9999999L.LongToShortCode().ShortCodeToLong());
+        }
+
+        [Fact]
+        public void FlatNameValueListsThePublicProperties()
+        {
+            Assert.Equal("ID=7&Query=", new SearchQuery { ID = "7" }.ToFlatNameValue());
+            Assert.Equal("", ((object)null).ToFlatNameValue());
+        }
+
+        [Fact]
         public void DictionariesAndRatings()
         {
             var collection = new NameValueCollection { { "a", "1" }, { "b", "2" } };

@@ -1,4 +1,5 @@
 using System;
+using QuadeTia.Core;
 
 namespace QuadeTia.Local
 {
@@ -14,11 +15,13 @@ namespace QuadeTia.Local
 
         public static string GetAppSetting(string key)
         {
-            return "";
+            string value;
+            return AppConfig.Instance.ReadBasicConfigFile().AppSettings.TryGetValue(key, out value) ? value : "";
         }
 
         public static void WriteEventLog(string appName, string message)
         {
+            Diagnostic.Console.Log($"{appName}: {message}");
         }
     }
 }

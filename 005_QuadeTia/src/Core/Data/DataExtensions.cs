@@ -15,7 +15,7 @@ namespace QuadeTia.Core.Data
 {
     public static class DataExtensions
     {
-        public static string ALPHASET = "abcdefghijklmnopqrstuvwxyz01234566789";
+        public static string ALPHASET = "abcdefghijklmnopqrstuvwxyz0123456789";
         public static string ALPHASET_SPACE = "abcdefghijklmnopqrstuvwxyz_";
         public static int CountBase = 36;
         public static long BASICNUMBER = 10000000;
@@ -323,7 +323,7 @@ namespace QuadeTia.Core.Data
             if (obj == null) return string.Empty;
             var props = obj.GetType().GetProperties();
 
-            return "";
+            return string.Join("&", props.Select(p => p.Name + "=" + p.GetValue(obj)));
         }
 
         public static T ToObject<T>(this string json)
