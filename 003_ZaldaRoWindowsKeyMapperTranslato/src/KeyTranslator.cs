@@ -50,6 +50,9 @@ namespace ZaldaRo.WindowsKeyMapper.Translator
             return this.OutboundKeys.SelectMany(x => x.KeyStrokes).LastOrDefault(x => !x.IsBackSpace()) ?? new CharacterModel();
         }
 
+        /// <summary>
+        /// The buffer's latest output ends in a consonant, by the shared KeyboardLayout.Default.
+        /// </summary>
         public bool HasConsonantInBuffer()
         {
             return KeyboardLayout.Default.IsConsonant(this.LastKeyInBuffer().Akshar.ToCharacter());
