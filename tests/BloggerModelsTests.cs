@@ -45,7 +45,7 @@ namespace Tests
         }
 
         [Fact]
-        public void FetchModelCloneCopiesAllButDownloaded()
+        public void FetchModelCloneCopiesEveryField()
         {
             var model = new FetchModel("http://a.org/x") { Data = "d", Status = 3, Downloaded = DateTime.Now };
             var clone = model.Clone();
@@ -54,7 +54,7 @@ namespace Tests
             Assert.Equal(model.FileName, clone.FileName);
             Assert.Equal("d", clone.Data);
             Assert.Equal(3, clone.Status);
-            Assert.Null(clone.Downloaded);
+            Assert.Equal(model.Downloaded, clone.Downloaded);
             Assert.Throws<ArgumentNullException>(() => new FetchModel().GetDomain());
         }
 
@@ -71,7 +71,7 @@ namespace Tests
             Assert.Equal(10, pager.Start);
             Assert.Equal(10, pager.Skip);
             Assert.Equal(10, pager.Take);
-            Assert.Equal(30, pager.End);
+            Assert.Equal(20, pager.End);
             Assert.Equal(1, pager.Decrement());
             Assert.Equal(1, pager.Decrement());
         }

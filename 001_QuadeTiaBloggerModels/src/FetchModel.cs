@@ -41,9 +41,6 @@ namespace QuadeTia.Blogger.Models {
             FileName = GetSafeFileName(Url) + ".json";
 
         }
-        /// <summary>
-        /// Downloaded is not copied, so the clone's Downloaded is null.
-        /// </summary>
         public FetchModel Clone() {
             FetchModel clone = new FetchModel();
             clone.Status = Status;
@@ -51,6 +48,7 @@ namespace QuadeTia.Blogger.Models {
             clone.Data = Data;
             clone.Added = Added;
             clone.Done = Done;
+            clone.Downloaded = Downloaded;
             clone.ID = ID;
             clone.FileName = FileName;
             return clone;

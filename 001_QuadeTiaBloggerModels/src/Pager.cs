@@ -101,14 +101,14 @@ namespace QuadeTia.Blogger.Models
         }
 
         /// <summary>
-        /// Uses PageIndex + 1, so with PageIndex 2, PageSize 10, TotalRecord 100 this gives 30; the
+        /// One page beyond Start, so with PageIndex 2, PageSize 10, TotalRecord 100 this gives 20; the
         /// result is capped at TotalRecord.
         /// </summary>
         public int End
         {
             get
             {
-                int end = (this.PageIndex + 1) * this.PageSize;
+                int end = this.Start + this.PageSize;
                 if (end >= this.TotalRecord)
                 {
                     return this.TotalRecord;
