@@ -95,6 +95,10 @@ namespace Tests
 
             layout.Fill();
             Assert.True(layout.IsConsonant("ক"));
+
+            layout.AVRO_LAYOUT_FILE_1 = @".\Translator\avro.json";
+            layout.Fill();
+            Assert.Equal("l", layout.GuessEnglish("ল"));
         }
     }
 }

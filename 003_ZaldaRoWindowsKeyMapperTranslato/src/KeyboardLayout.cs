@@ -51,7 +51,7 @@ namespace ZaldaRo.WindowsKeyMapper.Translator
         /// </summary>
         public void Fill()
         {
-            // Loading runs at most once; later calls do nothing even if the JSON load failed.
+            // Loading runs until it succeeds once; after a failed JSON load the next call tries again.
             if (!loaded)
             {
                 // The static tables are built before the JSON read, so vowel and consonant checks
@@ -60,16 +60,14 @@ namespace ZaldaRo.WindowsKeyMapper.Translator
                 try
                 {
                     InitializeAvroKeyboard();
+                    loaded = true;
                 }
                 catch (Exception ex)
                 {
-                    // A bad or missing layout file is only logged; Keyboard may then be null or
-                    // partly checked, and every lookup method dereferences it.
+                    // A bad or missing layout file is logged and left unloaded, so Fill reads it
+                    // again; until then Keyboard may be null or partly checked.
                     Diagnostic.Console.WriteLine(ex.ToString());
                 }
-                // Set even after a failure, so a broken layout is never retried by calling Fill
-                // again.
-                loaded = true;
             }
         }
 
