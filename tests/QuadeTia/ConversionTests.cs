@@ -62,6 +62,7 @@ namespace Tests.QuadeTia
             Assert.Equal("", ((string)null).ShortendText());
             Assert.Equal("b", "a[b]c".Substring("[", "]"));
             Assert.Null("abc".Substring("[", "]"));
+            Assert.Null("a[bc".Substring("[", "]"));
             Assert.Equal("a_b", "a/b".ToSafeFile());
             Assert.Equal("", ((string)null).ToSafeFile());
 
@@ -90,6 +91,9 @@ namespace Tests.QuadeTia
                 Assert.Equal(i, i.IntToShortCode().ShortCodeToLong());
             }
             Assert.Equal(9999999L, 9999999L.LongToShortCode().ShortCodeToLong());
+            Assert.Equal(0L, 0L.LongToShortCode().ShortCodeToLong());
+            Assert.Equal(10000005L, 10000005L.LongToShortCode().ShortCodeToLong());
+            Assert.Equal(int.MaxValue, int.MaxValue.IntToShortCode().ShortCodeToLong());
         }
 
         [Fact]

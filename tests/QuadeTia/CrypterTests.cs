@@ -23,6 +23,8 @@ namespace Tests.QuadeTia
             var back = Path.GetTempFileName();
             var bytes = new byte[] { 0, 1, 2, 250, 255, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18 };
             File.WriteAllBytes(source, bytes);
+            File.WriteAllBytes(locked, new byte[100]);
+            File.WriteAllBytes(back, new byte[100]);
             crypter.EncryptFile(source, locked);
             crypter.DecryptFile(locked, back);
             Assert.NotEqual(bytes, File.ReadAllBytes(locked));

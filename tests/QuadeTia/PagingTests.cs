@@ -19,7 +19,7 @@ namespace Tests.QuadeTia
             Assert.Equal(4, pager.TotalPage);
             Assert.Equal(10, pager.Start);
             Assert.Equal(10, pager.Skip);
-            Assert.Equal(30, pager.End);
+            Assert.Equal(20, pager.End);
             Assert.Equal(new[] { 1, 2, 3, 4, -5, -6, -7, -8 }, pager.AvailablePages);
             Assert.Equal("?q=a&size=10&start=3&total=35", new Pager(2, 10, 35) { UriPrefix = "?q=a" }.ToUrl(3));
             Assert.Equal("#", pager.ToUrl(9));

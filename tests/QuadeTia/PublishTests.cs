@@ -27,6 +27,10 @@ namespace Tests.QuadeTia
 
             Assert.Same(args, seen);
             Assert.Contains(args, service.ArgumentDatabase);
+
+            Action<PublishEventArgs> second = x => { };
+            await service.Listen(second, CancellationToken.None);
+            Assert.Contains(service.Subscriber.EventHooks.EventQueue, w => w.Execute == second && w.FullName.EndsWith(MemoryPublishService.DefaultEventName));
         }
 
         [Fact]

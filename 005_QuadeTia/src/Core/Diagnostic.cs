@@ -58,7 +58,7 @@ namespace QuadeTia.Core
 
         public void Log(string message, EventLogEntryType type = EventLogEntryType.Information)
         {
-            messages.Enqueue(new Message(FormatMessage(message)) { Type = type });
+            lock (messages) messages.Enqueue(new Message(FormatMessage(message)) { Type = type });
         }
 
         public string FormatMessage(string message)
@@ -105,6 +105,7 @@ namespace QuadeTia.Core
                 writeInProgress = true;
                 try
                 {
+                    lock (messages)
                     if (messages.Any())
                     {
                         using (var writer = new StreamWriter(Setting.FullFileName, true))
@@ -148,7 +149,7 @@ namespace QuadeTia.Core
         }
         public void Dispose()
         {
-            messages.Clear();
+            lock (messages) messages.Clear();
             if (!_disposed)
             {
                 if (timer != null)

@@ -20,7 +20,7 @@ namespace QuadeTia.CDN.Core
 
         public string OneLevelUp()
         {
-            List<string> folders = BaseFolder.Split(Path.DirectorySeparatorChar).ToList();
+            List<string> folders = BaseFolder.TrimEnd(Path.DirectorySeparatorChar).Split(Path.DirectorySeparatorChar).ToList();
             if (folders.Count > 1)
                 folders.RemoveAt(folders.Count - 1);
             BaseFolder = string.Join(Path.DirectorySeparatorChar.ToString(), folders.ToArray());

@@ -81,7 +81,10 @@ namespace QuadeTia.Core.Caching
                 {
                     lock (lmonitor)
                     {
-                        itemStore.Remove(key);
+                        // Only this expired item goes; a value stored meanwhile stays.
+                        object current;
+                        if (itemStore.TryGetValue(key, out current) && current == item)
+                            itemStore.Remove(key);
                     }
                     retValue = null;
                 }

@@ -201,8 +201,9 @@ namespace QuadeTia.Core.Data
         /// </summary>
         public static string LongToShortCode(this long randLongNumber)
         {
-            // Values under BASICNUMBER are shifted up to give codes of a steady minimum length.
-            var num = randLongNumber < BASICNUMBER ? BASICNUMBER + randLongNumber : randLongNumber;
+            // Every value is shifted up by BASICNUMBER, so codes have a steady minimum length and
+            // ShortCodeToLong can take the shift off again.
+            var num = BASICNUMBER + randLongNumber;
             return ToAlpha(num);
         }
 
@@ -211,7 +212,7 @@ namespace QuadeTia.Core.Data
         /// </summary>
         public static string IntToShortCode(this int randLongNumber)
         {
-            var num = randLongNumber < BASICNUMBER ? BASICNUMBER + randLongNumber : randLongNumber;
+            var num = BASICNUMBER + randLongNumber;
             return ToAlpha(num);
         }
 
@@ -220,10 +221,9 @@ namespace QuadeTia.Core.Data
         /// </summary>
         public static long ShortCodeToLong(this string code)
         {
-            // Undoes the shift for values above BASICNUMBER; a value exactly equal to BASICNUMBER
-            // is not shifted back, so input 0 does not round-trip.
+            // Undoes the shift that LongToShortCode and IntToShortCode add.
             var val = ToNumeric(code);
-            var num = val > BASICNUMBER ? val - BASICNUMBER : val;
+            var num = val >= BASICNUMBER ? val - BASICNUMBER : val;
             return num;
         }
 
@@ -231,8 +231,8 @@ namespace QuadeTia.Core.Data
 
 
         /// <summary>
-        /// Returns the text between the first StartString and the next EndString; a missing
-        /// EndString makes End -1 and Substring throws.
+        /// Returns the text between the first StartString and the next EndString, or null when
+        /// either is missing.
         /// </summary>
         public static string Substring(this string str, string StartString, string EndString)
         {
@@ -240,7 +240,7 @@ namespace QuadeTia.Core.Data
             {
                 int Start = str.IndexOf(StartString) + StartString.Length;
                 int End = str.IndexOf(EndString, Start);
-                return str.Substring(Start, End - Start);
+                return End < 0 ? null : str.Substring(Start, End - Start);
             }
             else
             { return null; }

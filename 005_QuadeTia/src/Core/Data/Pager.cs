@@ -143,13 +143,13 @@ namespace QuadeTia.Core.Data
         }
         /// <summary>
         /// Upper bound one page beyond Start, clamped to TotalRecord, e.g. index 3, size 10, total
-        /// 35 gives 35.
+        /// 35 gives 30.
         /// </summary>
         public int End
         {
             get
             {
-                int End = (this.PageIndex + 1) * this.PageSize;
+                int End = this.Start + this.PageSize;
                 if (End >= this.TotalRecord)
                 {
                     return this.TotalRecord;

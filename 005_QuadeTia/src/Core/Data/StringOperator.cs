@@ -39,8 +39,6 @@ namespace QuadeTia.Core.Data
             }
             int flen = fn.Length;
             var fncut = flen > FILENAME_LEN_PADDING ? fn.Substring(0, FILENAME_LEN_PADDING) : fn;
-            // Random letters are seeded from the clock, so two calls in the same tick can give the
-            // same six letters; the id is what keeps names apart.
             var uniqueName = UniqueAlphaLowerString(16).ToLower().Substring(0, 6);
             return "i" + idstring + "o" + uniqueName + "x" + fncut + ext;
         }
@@ -54,9 +52,7 @@ namespace QuadeTia.Core.Data
         }
         public static string UniqueAlphaLowerString(int limit = 16)
         {
-            // Seeded from the clock ticks, so calls close together in time may repeat the same
-            // sequence.
-            var random = new Random((int)DateTime.Now.Ticks);
+            var random = new Random(Guid.NewGuid().GetHashCode());
             var ch = "abcdefghijklmnopqrstuvwxyz";
             // Random.Next(len) excludes len, so the last character of ch is never picked.
             var len = ch.Length - 1;
@@ -72,7 +68,7 @@ namespace QuadeTia.Core.Data
         }
         public static string UniqueAlphaNumeric(int limit = 16)
         {
-            var random = new Random((int)DateTime.Now.Ticks);
+            var random = new Random(Guid.NewGuid().GetHashCode());
             var ch = "ABCDEFGHJKLMNPQRSTUVWYZabcdefghjklmnpqrstuvwyz123456789";
             var len = ch.Length - 1;
             var builder =

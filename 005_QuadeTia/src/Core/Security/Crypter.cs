@@ -79,7 +79,7 @@ namespace QuadeTia.Core.Security
            
             using (Stream sourceStream = File.OpenRead(sourcefile))
             {
-                using (Stream destinationStream = File.OpenWrite(outputfile))
+                using (Stream destinationStream = File.Create(outputfile))
                 {
                     crpt.EncryptStream(sourceStream, destinationStream);
                 }
@@ -93,7 +93,7 @@ namespace QuadeTia.Core.Security
           
             using (Stream sourceStream = File.OpenRead(sourcefile))
             {
-                using (Stream destinationStream = File.OpenWrite(outputfile))
+                using (Stream destinationStream = File.Create(outputfile))
                 {
                     crpt.DecryptStream(sourceStream, destinationStream);
                 }

@@ -43,7 +43,8 @@ namespace QuadeTia.Core.Subscriber
         {
             try
             {
-                this.Subscriber.Hook(DefaultEventName, work);
+                // Each listener gets its own name ending in DefaultEventName, which Signal matches.
+                this.Subscriber.Hook(Guid.NewGuid() + "." + DefaultEventName, work);
                 await Task.CompletedTask;
             }
             catch (Exception ex)
@@ -58,7 +59,7 @@ namespace QuadeTia.Core.Subscriber
             {
                 _logger.LogInformation($"{DateTime.Now:hh:mm:ss} MemoryPublishService is working.");
                 await this.Subscriber.InvokeAsync(DefaultEventName, args);
-                AddArgument(args);
+                lock (database) AddArgument(args);
             }
             catch (Exception ex)
             {

@@ -46,7 +46,7 @@ namespace QuadeTia.Core.Subscriber
         /// </summary>
         public async Task InvokeAsync(PublishEventArgs args)
         {
-            foreach (var work in EventQueue)
+            foreach (var work in EventQueue.ToList())
             {
                 try
                 {
@@ -65,7 +65,7 @@ namespace QuadeTia.Core.Subscriber
         public async Task InvokeAsync(string operationSuffix, PublishEventArgs args)
         {
             operationSuffix = operationSuffix ?? "";
-            foreach (var work in EventQueue)
+            foreach (var work in EventQueue.ToList())
             {
                 try
                 {
