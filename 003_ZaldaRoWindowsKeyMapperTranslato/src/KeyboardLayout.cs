@@ -51,7 +51,8 @@ namespace ZaldaRo.WindowsKeyMapper.Translator
         /// </summary>
         public void Fill()
         {
-            // Loading runs until it succeeds once; after a failed JSON load the next call tries again.
+            // Loading runs until it succeeds once; after a failed JSON load the next call tries
+            // again.
             if (!loaded)
             {
                 // The static tables are built before the JSON read, so vowel and consonant checks
