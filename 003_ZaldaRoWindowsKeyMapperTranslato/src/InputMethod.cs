@@ -39,7 +39,6 @@ namespace ZaldaRo.WindowsKeyMapper.Translator
         public override TranslatedKey Translate(VirtualKeyArgs keyEvent)
         {
             TranslatedKey keyEquivalent = new TranslatedKey(keyEvent);
-            var lastKey = this.LastKeyInBuffer();
             CharacterModel unicodeKey = new CharacterModel();
 
             // Let user know which key it was
@@ -225,26 +224,25 @@ namespace ZaldaRo.WindowsKeyMapper.Translator
                 // Appends the new key to the Latin keys already typed, e.g. "k" + "sh", so the
                 // longest layout pattern can match.
                 data.Add(keyEvent.ToEnglishCharacter());
-                string pattern = string.Join("", data);
 
 
-                var juktormp = Keyboard.GetJuktoByDefinedCombination(data.ToArray());
-                if (juktormp.IsSuccess())
+                var jukto = Keyboard.GetJuktoByDefinedCombination(data.ToArray());
+                if (jukto.IsSuccess())
                 {
                     // Deletes all buffered output before writing the conjunct; a wrong count
                     // leaves stray letters or deletes text the user typed earlier.
-                    int TOTAL_DELETGE_KEYS = this.CalculateEffectiveDeletes();
-                    for (int i = 0; i < TOTAL_DELETGE_KEYS; i++)
+                    int deleteCount = this.CalculateEffectiveDeletes();
+                    for (int i = 0; i < deleteCount; i++)
                     {
                         keyEquivalent.AddBack();
                     }
-                    keyEquivalent.AddTranslatedWord(juktormp);
+                    keyEquivalent.AddTranslatedWord(jukto);
 
                     // A conjunct may be extended by later keys unless the layout marks it as final
                     // with Continue false.
                     this.JuktoContinue(keyEquivalent);
 
-                    if (!juktormp.Continue)
+                    if (!jukto.Continue)
                     {
                         this.JuktoDiscontinue(keyEquivalent);
                     }
@@ -404,14 +402,13 @@ namespace ZaldaRo.WindowsKeyMapper.Translator
 
 
                 data.Add(keyEvent.ToEnglishCharacter());
-                string pattern = string.Join("", data);
 
 
-                var juktormp = Keyboard.GetJuktoByDefinedCombination(data.ToArray());
-                if (juktormp.IsSuccess())
+                var jukto = Keyboard.GetJuktoByDefinedCombination(data.ToArray());
+                if (jukto.IsSuccess())
                 {
-                    int TOTAL_DELETGE_KEYS = this.CalculateEffectiveDeletes();
-                    for (int i = 0; i < TOTAL_DELETGE_KEYS; i++)
+                    int deleteCount = this.CalculateEffectiveDeletes();
+                    for (int i = 0; i < deleteCount; i++)
                     {
                         keyEquivalent.AddBack();
                     }
@@ -421,11 +418,11 @@ namespace ZaldaRo.WindowsKeyMapper.Translator
                     //E.g. if it is V then add AV
                     //E.g. if it is J then add AJ
                     //Because, BBOVISSOTE, BBOVISSOTA and BBOVISSOTI all needs to be handled as diverse condition
-                    if (juktormp.Letter.Count() >= 3 && juktormp.Akshar.ToCharacter().Length <= 1)
+                    if (jukto.Letter.Count() >= 3 && jukto.Akshar.ToCharacter().Length <= 1)
                     {
                         keyEquivalent.AddTranslatedWord(this.OutboundKeys.FirstOrDefault().KeyStrokes.FirstOrDefault());
                     }
-                    keyEquivalent.AddTranslatedWord(juktormp);
+                    keyEquivalent.AddTranslatedWord(jukto);
                     this.JuktoDiscontinue(keyEquivalent);
                     return keyEquivalent;
                 }
