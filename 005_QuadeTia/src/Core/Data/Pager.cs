@@ -130,8 +130,8 @@ namespace QuadeTia.Core.Data
         {
             get
             {
-                int pider = (this.PageIndex >= 1) ? this.PageIndex - 1 : 0;
-                return pider * this.PageSize;
+                int pagesBefore = (this.PageIndex >= 1) ? this.PageIndex - 1 : 0;
+                return pagesBefore * this.PageSize;
             }
         }
         public int MaxLimit
@@ -149,12 +149,12 @@ namespace QuadeTia.Core.Data
         {
             get
             {
-                int End = this.Start + this.PageSize;
-                if (End >= this.TotalRecord)
+                int end = this.Start + this.PageSize;
+                if (end >= this.TotalRecord)
                 {
                     return this.TotalRecord;
                 }
-                return End;
+                return end;
             }
         }
 
@@ -174,7 +174,7 @@ namespace QuadeTia.Core.Data
         {
             get
             {
-                int calPoint = (int)(this.PageIndex - this.Mid);
+                int calPoint = this.PageIndex - this.Mid;
                 if (calPoint < 1)
                 {
                     calPoint = 1;
@@ -187,7 +187,7 @@ namespace QuadeTia.Core.Data
         {
             get
             {
-                int calPoint = (int)(this.Pointer + this.Slot);
+                int calPoint = this.Pointer + this.Slot;
                 return calPoint;
             }
         }
@@ -201,19 +201,19 @@ namespace QuadeTia.Core.Data
         {
             get
             {
-                int Skip = ((int)this.PageIndex - 1) * (int)this.PageSize;
-                if (Skip <= 0)
+                int skip = (this.PageIndex - 1) * this.PageSize;
+                if (skip <= 0)
                 {
                     return 0;
                 }
-                return Skip;
+                return skip;
             }
         }
         public int Take
         {
             get
             {
-                return (int)this.PageSize;
+                return this.PageSize;
             }
         }
         /// <summary>
@@ -239,14 +239,14 @@ namespace QuadeTia.Core.Data
                 List<int> availableLinks = new List<int>();
                 for (int i = 0; i < this.Slot; i++)
                 {
-                    int pegger = this.Pointer + i;
-                    if (pegger <= this.TotalPage)
+                    int page = this.Pointer + i;
+                    if (page <= this.TotalPage)
                     {
-                        availableLinks.Add(pegger);
+                        availableLinks.Add(page);
                     }
                     else
                     {
-                        availableLinks.Add(pegger * -1);
+                        availableLinks.Add(page * -1);
                     }
 
                 }
@@ -262,7 +262,7 @@ namespace QuadeTia.Core.Data
             get
             {
                 int rem = this.TotalRecord % this.PageSize;
-                int page = (rem == 0) ? (int)(this.TotalRecord / this.PageSize) : (int)(this.TotalRecord / this.PageSize) + 1;
+                int page = (rem == 0) ? this.TotalRecord / this.PageSize : (this.TotalRecord / this.PageSize) + 1;
 
                 return page;
             }
@@ -272,10 +272,10 @@ namespace QuadeTia.Core.Data
         {
             get
             {
-                int pegger = this.PageIndex - 1;
-                if (pegger > 1)
+                int previous = this.PageIndex - 1;
+                if (previous > 1)
                 {
-                    return pegger;
+                    return previous;
                 }
                 else
                 {
@@ -291,10 +291,10 @@ namespace QuadeTia.Core.Data
         {
             get
             {
-                int pegger = this.PageIndex + 1;
-                if (pegger <= this.TotalPage)
+                int next = this.PageIndex + 1;
+                if (next <= this.TotalPage)
                 {
-                    return pegger;
+                    return next;
                 }
 
                 return this.TotalPage;
