@@ -12,7 +12,6 @@ namespace QuadeTia.Blogger.Models {
             Added = DateTime.Now;
             Done = DateTime.MinValue;
             Status = 0;
-            ID = System.Guid.NewGuid().ToString().Replace("-", "");
         }
 
         /// <summary>
@@ -68,16 +67,13 @@ namespace QuadeTia.Blogger.Models {
         /// more, complete at 5 or more.
         /// </summary>
         public bool IsStarted() {
-            bool result = Status >= 1;
-            return result;
+            return Status >= 1;
         }
         public bool IsComplete() {
-            bool result = Status >= 5;
-            return result;
+            return Status >= 5;
         }
         public bool IsDownloaded() {
-            bool result = Status >= 2;
-            return result;
+            return Status >= 2;
         }
 
         public string GetDomain() {

@@ -204,8 +204,8 @@ namespace QuadeTia.Blogger.Models
             get
             {
                 var extra = this.TotalRecord % this.PageSize;
-                int? totalPage = extra == 0 ? this.TotalRecord / this.PageSize : (this.TotalRecord / this.PageSize) + 1;
-                return totalPage.Value;
+                int totalPage = extra == 0 ? this.TotalRecord / this.PageSize : (this.TotalRecord / this.PageSize) + 1;
+                return totalPage;
             }
         }
 
