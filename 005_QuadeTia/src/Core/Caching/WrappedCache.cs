@@ -6,10 +6,10 @@ namespace QuadeTia.Core.Caching
     public static class WrappedCache
     {
         private static GenericCache gc;
-        private static object nl;
+        private static object writeLock;
         static WrappedCache()
         {
-            nl = new object();
+            writeLock = new object();
             gc= new GenericCache();
         }
 
@@ -17,7 +17,7 @@ namespace QuadeTia.Core.Caching
         /// Gets the cached item for the key.
         /// </summary>
         public static object GetItem(string key) {
-            // Reads are not taken under nl; GenericCache locks internally.
+            // Reads are not taken under writeLock; GenericCache locks internally.
             return gc.GetItem(key);
         }
 
@@ -26,7 +26,7 @@ namespace QuadeTia.Core.Caching
         /// </summary>
         public static void SetItem(string key,object value) {
             // Serializes writes, including any cleanup they trigger.
-            lock (nl)
+            lock (writeLock)
             {
                 gc.SetItem(key, value);
             }

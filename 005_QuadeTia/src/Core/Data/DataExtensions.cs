@@ -130,11 +130,7 @@ namespace QuadeTia.Core.Data
         }
         public static long ConvertDateTimeToTicks(this DateTime dtInput)
         {
-            long lngConvertedValue = 0;
-
-            lngConvertedValue = dtInput.Ticks;
-
-            return lngConvertedValue;
+            return dtInput.Ticks;
         }
 
         public static DateTime ConvertTicksToDateTime(this long lticks)
@@ -398,7 +394,7 @@ namespace QuadeTia.Core.Data
 
         public static T XmlToObject<T>(this string xml) where T : class
         {                      
-            if (string.IsNullOrEmpty(xml)) { T p; p = null; return p; }
+            if (string.IsNullOrEmpty(xml)) { return null; }
             XmlSerializer serializer = new XmlSerializer(typeof(T));
             using (StringReader reader = new StringReader(xml))
             {
@@ -429,7 +425,7 @@ namespace QuadeTia.Core.Data
             double rate = 0.0;
             if (total > 0.0 && count > 0)
             {
-                rate = (double)(total.Value / count);
+                rate = total.Value / count;
             }
             return rate;
         }

@@ -39,7 +39,7 @@ namespace QuadeTia.Core.Data
             }
             int flen = fn.Length;
             var fncut = flen > FILENAME_LEN_PADDING ? fn.Substring(0, FILENAME_LEN_PADDING) : fn;
-            var uniqueName = UniqueAlphaLowerString(16).ToLower().Substring(0, 6);
+            var uniqueName = UniqueAlphaLowerString(16).ToLower().Substring(0, UNIQUENAME_LEN_PADDING);
             return "i" + idstring + "o" + uniqueName + "x" + fncut + ext;
         }
         public static string RemoveSpecialButDotUnderscore(string original)
@@ -104,7 +104,7 @@ namespace QuadeTia.Core.Data
                 }
                 else
                 {
-                    var mod = Math.Abs((int)Math.Floor((decimal)askey % myChars.Length));
+                    var mod = askey % myChars.Length;
                     asciiString += myChars[mod];
                 }
             }
@@ -128,7 +128,7 @@ namespace QuadeTia.Core.Data
                 }
                 else
                 {
-                    var mod = Math.Abs((int)Math.Floor((decimal)askey % myChars.Length));
+                    var mod = askey % myChars.Length;
                     asciiString +=  myChars[mod];
                 }
                

@@ -43,12 +43,12 @@ namespace QuadeTia.Core.Subscriber
             EventHooks.Register(methodName, worker);
         }
 
-        public void Hook(string methodName, Action<PublishEventArgs> action2)
+        public void Hook(string methodName, Action<PublishEventArgs> action)
         {
             var worker = new Worker
             {
                 FullName = methodName,
-                Execute = action2
+                Execute = action
             };
 
             EventHooks.Register(methodName, worker);
